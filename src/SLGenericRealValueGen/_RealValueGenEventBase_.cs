@@ -1,0 +1,63 @@
+using System;
+using System.Windows.Forms;
+using System.Runtime.InteropServices;
+using Ixvotix.SignalLab.BasicVCL.Native.CoreUnit;
+using Vcl.Native;
+
+namespace Ixvotix.SignalLab.Native.SLGenericRealValueGen
+{
+  public abstract class _RealValueGenEventBase_ : IDisposable
+  {
+     protected object mOwner;
+
+     protected unsafe _CALLBACK_RealValueGenEvent_* _m_Dispatcher;
+
+     private unsafe void FreeDispatcher()
+     {
+        if (_m_Dispatcher != null)
+        {
+            CoreHelper._Free_CALLBACK_(_m_Dispatcher);
+            // Nulling the pointer after freeing lets later Dispose or ClearReff calls skip it
+            // instead of freeing it twice.
+            _m_Dispatcher = null;
+        }
+     }
+
+     public unsafe void ClearReff( int aHandle, string aEventName )
+     {
+
+        if ( aHandle != 0 )
+           Access.VCL_SetMethodProperty( aHandle, aEventName, 0, 0 );
+
+        if( _m_Dispatcher != null )
+           CoreHelper._Free_CALLBACK_( _m_Dispatcher );
+
+        _m_Dispatcher = null;
+
+     }
+
+    public _RealValueGenEventBase_( object aOwner )
+    {
+      mOwner = aOwner;
+    }
+
+    public abstract void Delegate( int P1, ref double P2, ref bool P3, ref bool P4 );
+
+    #region Disposing
+
+    protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool r )
+    {
+       // The callback is released only when called with true, as the public Dispose does.
+       if ( r )
+          FreeDispatcher();
+    }
+
+    public void Dispose()
+    {
+       Dispose(true);
+       GC.SuppressFinalize( this );
+    }
+
+    #endregion
+  }
+} // End of Namespace

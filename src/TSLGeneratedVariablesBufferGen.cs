@@ -1,0 +1,53 @@
+namespace Ixvotix.SignalLab.Native
+{
+    using static Module1;
+
+    public class TSLGenericRealValue
+    {
+        /// <summary>
+        /// Returns whatever ft reports.
+        /// </summary>
+        public static int _LoagVCLLibrary_()
+        {
+            var r = ft();
+            return r;
+        }
+        
+        /// <summary>
+        /// Instance is passed to hi unchanged and unchecked.
+        /// </summary>
+        public static void SetValue(int Instance, double AValue)
+        {
+            hi(Instance, AValue);
+        }
+    
+        public static double GetValue(int Instance)
+        {
+            var r = hj(Instance);
+            return r;
+        }
+    }
+}
+
+namespace Ixvotix.SignalLab.Native
+{
+    using static Module1;
+
+    public class TSLGenericRealValueGen
+    {
+        public static int _LoagVCLLibrary_()
+        {
+            var r = ft();
+            return r;
+        }
+        
+        /// <summary>
+        /// Only forwards the instance handle to hk; nothing here checks that the library was loaded
+        /// first, so callers must run _LoagVCLLibrary_ beforehand.
+        /// </summary>
+        public static void Pump(int Instance)
+        {
+            hk(Instance);
+        }
+    }
+}
