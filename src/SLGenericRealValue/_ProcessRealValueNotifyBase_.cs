@@ -61,4 +61,10 @@ namespace Ixvotix.SignalLab.Native.SLGenericRealValue
 
     #endregion
   }
+
+  // The unmanaged callback record a component refers to: the native function that calls Delegate.
+  public struct _CALLBACK_ProcessRealValueNotify_
+  {
+     public nint Function;
+  }
 } // End of Namespace

@@ -60,4 +60,10 @@ namespace Ixvotix.SignalLab.Native.SLGenericRealValueGen
 
     #endregion
   }
+
+  // The unmanaged callback record a component refers to: the native function that calls Delegate.
+  public struct _CALLBACK_RealValueGenEvent_
+  {
+     public nint Function;
+  }
 } // End of Namespace
