@@ -2,9 +2,6 @@ using System.Runtime.InteropServices;
 
 namespace Ixvotix.SignalLab.Native
 {
-    /// <summary>
-    /// P/Invoke declarations into the native component library.
-    /// </summary>
     internal static class Module1
     {
         internal const string Library = "SignalLabNative";
@@ -20,9 +17,6 @@ namespace Vcl.Native
 {
     public static class Access
     {
-        /// <summary>
-        /// Sets a component's event to a native function and its data; zeros clear the event.
-        /// </summary>
         [DllImport(Ixvotix.SignalLab.Native.Module1.Library)]
         public static extern int VCL_SetMethodProperty(int handle, string eventName, nint function, nint data);
     }
@@ -32,9 +26,6 @@ namespace Ixvotix.SignalLab.BasicVCL.Native.CoreUnit
 {
     public static class CoreHelper
     {
-        /// <summary>
-        /// Allocates a callback record in unmanaged memory; _Free_CALLBACK_ frees it.
-        /// </summary>
         public static unsafe T* _Alloc_CALLBACK_<T>() where T : unmanaged
         {
             return (T*)Marshal.AllocHGlobal(sizeof(T));
