@@ -1,6 +1,13 @@
-/* Stand-in for the native component library, which cannot be had here: it keeps each component
-   handle's real value, and nothing more. Built with gcc into libSignalLabNative.so. */
-typedef struct { int handle; double value; } component;
+/* Stand-in for the native component library, which cannot be had here: it keeps each
+   component's real value and event handlers. */
+#include <string.h>
+
+typedef struct {
+    int handle;
+    double value;
+    void (*process)(int, double, double *, int *);
+    void (*generate)(int, double *, int *, int *);
+} component;
 
 static component components[64];
 static int count;
@@ -16,13 +23,35 @@ static component *find(int handle)
 
 int ft(void) { return 1; }
 
-void hi(int handle, double value) { find(handle)->value = value; }
+void hi(int handle, double value)
+{
+    component *c = find(handle);
+    double output = value;
+    int send = 1;
+    if (c->process)
+        c->process(handle, value, &output, &send);
+    if (send)
+        c->value = output;
+}
 
 double hj(int handle) { return find(handle)->value; }
 
-void hk(int handle) { find(handle); }
+void hk(int handle)
+{
+    component *c = find(handle);
+    double value = c->value;
+    int send = 1, fourth = 0;
+    if (c->generate)
+        c->generate(handle, &value, &send, &fourth);
+    if (send)
+        c->value = value;
+}
 
 int VCL_SetMethodProperty(int handle, const char *eventName, void *function, void *data)
 {
+    if (!strcmp(eventName, "OnProcessData"))
+        find(handle)->process = function;
+    if (!strcmp(eventName, "OnGenerate"))
+        find(handle)->generate = function;
     return 0;
 }

@@ -12,6 +12,17 @@ namespace Ixvotix.SignalLab.Native.SLGenericRealValue
 
      protected unsafe _CALLBACK_ProcessRealValueNotify_* _m_Dispatcher;
 
+     // Kept alive for the native function pointer that calls it.
+     private _ProcessRealValueNotify_ _m_Delegate;
+
+     public unsafe void SetReff( int aHandle, string aEventName )
+     {
+        _m_Delegate = Delegate;
+        _m_Dispatcher = CoreHelper._Alloc_CALLBACK_<_CALLBACK_ProcessRealValueNotify_>();
+        _m_Dispatcher->Function = Marshal.GetFunctionPointerForDelegate( _m_Delegate );
+        Access.VCL_SetMethodProperty( aHandle, aEventName, _m_Dispatcher->Function, (nint)_m_Dispatcher );
+     }
+
      private unsafe void FreeDispatcher()
      {
         if (_m_Dispatcher != null)
@@ -62,7 +73,8 @@ namespace Ixvotix.SignalLab.Native.SLGenericRealValue
     #endregion
   }
 
-  // The unmanaged callback record a component refers to: the native function that calls Delegate.
+  public delegate void _ProcessRealValueNotify_( int P1, double P2, ref double P3, ref bool P4 );
+
   public struct _CALLBACK_ProcessRealValueNotify_
   {
      public nint Function;

@@ -12,6 +12,17 @@ namespace Ixvotix.SignalLab.Native.SLGenericRealValueGen
 
      protected unsafe _CALLBACK_RealValueGenEvent_* _m_Dispatcher;
 
+     // Kept alive for the native function pointer that calls it.
+     private _RealValueGenEvent_ _m_Delegate;
+
+     public unsafe void SetReff( int aHandle, string aEventName )
+     {
+        _m_Delegate = Delegate;
+        _m_Dispatcher = CoreHelper._Alloc_CALLBACK_<_CALLBACK_RealValueGenEvent_>();
+        _m_Dispatcher->Function = Marshal.GetFunctionPointerForDelegate( _m_Delegate );
+        Access.VCL_SetMethodProperty( aHandle, aEventName, _m_Dispatcher->Function, (nint)_m_Dispatcher );
+     }
+
      private unsafe void FreeDispatcher()
      {
         if (_m_Dispatcher != null)
@@ -61,7 +72,8 @@ namespace Ixvotix.SignalLab.Native.SLGenericRealValueGen
     #endregion
   }
 
-  // The unmanaged callback record a component refers to: the native function that calls Delegate.
+  public delegate void _RealValueGenEvent_( int P1, ref double P2, ref bool P3, ref bool P4 );
+
   public struct _CALLBACK_RealValueGenEvent_
   {
      public nint Function;
