@@ -9,8 +9,7 @@ namespace Ixvotix.SignalLab.Native
         /// </summary>
         public static int _LoagVCLLibrary_()
         {
-            var r = ft();
-            return r;
+            return ft();
         }
         
         /// <summary>
@@ -23,8 +22,7 @@ namespace Ixvotix.SignalLab.Native
     
         public static double GetValue(int Instance)
         {
-            var r = hj(Instance);
-            return r;
+            return hj(Instance);
         }
     }
 }

@@ -6,8 +6,7 @@ namespace Ixvotix.SignalLab.Native
     {
         public static int _LoagVCLLibrary_()
         {
-            var r = ft();
-            return r;
+            return ft();
         }
         
         /// <summary>
