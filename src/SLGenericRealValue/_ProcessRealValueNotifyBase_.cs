@@ -58,9 +58,9 @@ namespace Ixvotix.SignalLab.Native.SLGenericRealValue
 
     #region Disposing
 
-    protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool r )
+    protected virtual void Dispose( bool disposing )
     {
-       if ( r )
+       if ( disposing )
           FreeDispatcher();
     }
 

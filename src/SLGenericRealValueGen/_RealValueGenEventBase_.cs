@@ -56,10 +56,10 @@ namespace Ixvotix.SignalLab.Native.SLGenericRealValueGen
 
     #region Disposing
 
-    protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool r )
+    protected virtual void Dispose( bool disposing )
     {
        // The callback is released only when called with true, as the public Dispose does.
-       if ( r )
+       if ( disposing )
           FreeDispatcher();
     }
 
